@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+
+namespace Obsalin;
+
+public class SearchcityclassifiedsUser
+{
+    [JsonProperty("data")]
+    public SearchcityclassifiedsUser CurrentUser { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Obsalin;
+
+public class Lead { }
+public class LeadTarget { }
+public class Log { }
+public class SearchcityclassifiedsUserImages { }
+public class SearchcityclassifiedsShowroomAddress { }

@@ -1,0 +1,34 @@
+// Stand-in for the SunnyUI library, which no registry here serves: only what the settings form uses,
+// each control the plain Windows Forms control it stands for.
+using System.Windows.Forms;
+
+namespace Sunny.UI;
+
+/// <summary>A dialog form with OK and Cancel buttons along its bottom.</summary>
+public class UIEditForm : Form
+{
+    protected Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
+
+    public UIEditForm()
+    {
+        var btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
+        var bar = new Panel { Dock = DockStyle.Bottom, Height = 30 };
+        bar.Controls.AddRange(new Control[] { btnOK, btnCancel });
+        Controls.Add(bar);
+        AcceptButton = btnOK;
+        CancelButton = btnCancel;
+    }
+}
+
+public class UITabControl : TabControl { }
+public class UITextBox : TextBox { }
+public class UILabel : Label { }
+public class UISymbolButton : Button { }
+public class UICheckBox : CheckBox { }
+public class UIComboBox : ComboBox { }
+
+/// <summary>Holds the one shared instance of a configuration class.</summary>
+public static class BaseConfig<TConfig> where TConfig : new()
+{
+    public static TConfig Current { get; } = new TConfig();
+}

@@ -5,5 +5,5 @@ namespace Obsalin;
 public class SearchcityclassifiedsUser
 {
     [JsonProperty("data")]
-    public SearchcityclassifiedsUser CurrentUser { get; set; }
+    public SearchcityclassifiedsUserData CurrentUser { get; set; }
 }

@@ -26,7 +26,7 @@ namespace Obsalin
             PhoneFormat = Put(TabOptions, new UIComboBox(), 140, 160, 200);
             PhoneFormat.Items.AddRange(new object[] { "{+7} XXX XXX-XX-XX", "{+1} (XXX) XXX-XXXX", "{+44} XXXX XXXXXX" });
             LblFilterPhoneInitial = Put(TabOptions, new UILabel { Text = "Phone initials" }, 20, 190, 110);
-            FilterPhoneInitial = Put(TabOptions, new UITextBox { Multiline = true }, 140, 190, 100, 60);
+            FilterPhoneInitial = Put(TabOptions, new UITextBox { Multiline = true, AcceptsReturn = true }, 140, 190, 100, 60);
             FilterPhoneInitialInfo = Put(TabOptions, new UILabel(), 250, 190, 220, 60);
 
             LblInterval = Put(TabOptions, new UILabel(), 10, 260, 460);
@@ -48,7 +48,7 @@ namespace Obsalin
             BtnReset = Put(TabOptions, new UISymbolButton(), 20, 385, 150, 28);
 
             LblFilterUrls = Put(TabFilters, new UILabel(), 10, 10, 460);
-            FilterUrls = Put(TabFilters, new UITextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, 10, 40, 460, 330);
+            FilterUrls = Put(TabFilters, new UITextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical }, 10, 40, 460, 330);
 
             ClientSize = new System.Drawing.Size(500, 480);
             Controls.Add(Tab1);

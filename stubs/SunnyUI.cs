@@ -1,5 +1,6 @@
 // Stand-in for the SunnyUI library, which no registry here serves: only what the settings form uses,
 // each control the plain Windows Forms control it stands for.
+using System;
 using System.Windows.Forms;
 
 namespace Sunny.UI;
@@ -7,7 +8,25 @@ namespace Sunny.UI;
 /// <summary>A dialog form with OK and Cancel buttons along its bottom.</summary>
 public class UIEditForm : Form
 {
-    protected Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
+    protected Button btnOK = new OkButton { Text = "OK", Dock = DockStyle.Right };
+
+    /// <summary>
+    /// The result that OK closes the dialog with. Mono closes a modal form as soon as Form.DialogResult is
+    /// set, before OK's Click handlers run; OK sets this one first and closes after its handlers, as .NET
+    /// does, unless one of them set it back to None.
+    /// </summary>
+    public new DialogResult DialogResult { get; set; }
+
+    private class OkButton : Button
+    {
+        protected override void OnClick(EventArgs e)
+        {
+            var form = (UIEditForm)FindForm();
+            form.DialogResult = DialogResult.OK;
+            base.OnClick(e);
+            ((Form)form).DialogResult = form.DialogResult;
+        }
+    }
 
     public UIEditForm()
     {

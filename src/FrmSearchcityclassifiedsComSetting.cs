@@ -96,6 +96,10 @@ namespace Obsalin
                 #endregion FilterUrls
 
                 ret = 3;
+                //*** Every interval is converted before any setting changes, so a bad one changes none
+                foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax })
+                    Convert.ToInt32(box.Text);
+
                 Session.Config.Username = Username.Text;
                 Session.Config.Password = Password.Text.EncryptRSA("");
                 Session.Config.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
@@ -110,12 +114,14 @@ namespace Obsalin
                 Session.Config.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
 
                 Session.Config.FilterUrls = FilterUrls.Text;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
                 App.Debug(string.Format("{0} - {1}", ret, ex.Message),
                             "Searchcityclassifieds.com => btnOK");
+                //*** Not saved: the dialog stays open
+                DialogResult = DialogResult.None;
             }
         }
 

@@ -114,7 +114,7 @@ public class ObsalinTests
     }
 
     [Fact]
-    public void Ok_with_an_interval_that_is_not_a_number_reports_and_keeps_what_came_before()
+    public void Ok_with_an_interval_that_is_not_a_number_reports_stays_open_and_saves_nothing()
     {
         var session = new AppSession("c", "n", new AppSettings());
         var err = new StringWriter();
@@ -127,6 +127,7 @@ public class ObsalinTests
             Box(frm, "IntervalListMin").Text = "8";
             Box(frm, "IntervalDetailMin").Text = "";
             Field<Button>(frm, "btnOK").PerformClick();
+            Assert.Equal(DialogResult.None, frm.DialogResult);
         }
         finally
         {
@@ -134,8 +135,8 @@ public class ObsalinTests
         }
 
         Assert.StartsWith("Searchcityclassifieds.com => btnOK: 3 - ", err.ToString());
-        Assert.Equal("ann", session.Config.Username);
-        Assert.Equal(8, session.Config.IntervalListMin);
+        Assert.Equal("", session.Config.Username);
+        Assert.Equal(3, session.Config.IntervalListMin);
         Assert.Equal(3, session.Config.IntervalDetailMin);
     }
 

@@ -50,8 +50,7 @@ namespace Obsalin
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            var cfg = new AppSettings();
-            SetCfg(cfg);
+            SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -191,8 +190,7 @@ namespace Obsalin
 
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    var format = PhoneFormat.Text;
-                    var frm = StringHelper.GetBetween(format, "{", "}");
+                    var frm = StringHelper.GetBetween(PhoneFormat.Text, "{", "}");
 
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
